@@ -111,6 +111,10 @@ namespace SelleTo
                         Application.SetCompatibleTextRenderingDefault(false);
                         Application.Run(new TravelClick.Win.MainForm());
                     }
+                    if (!string.IsNullOrEmpty(opt.error))
+                    {
+                        Console.WriteLine(opt.error);
+                    }
                     opt.echoUsage();
                     break;
                 case CommandLineLaunchMode.Ping:

@@ -10,7 +10,7 @@ namespace SelleTo.TravelClick.Helpers
         /// <summary>
         /// Parses with the current culture. Null or non-numeric input returns defaultValue.
         /// </summary>
-        public static int StrToIntDef(this string value, int defaultValue)
+        public static int StrToIntDef(this string value, int defaultValue = 0)
         {
             return int.TryParse(value, out int result) ? result : defaultValue;
         }
@@ -18,7 +18,7 @@ namespace SelleTo.TravelClick.Helpers
         /// <summary>
         /// The format must match exactly under the invariant culture. Null returns defaultValue.
         /// </summary>
-        public static DateTime StrToDateTimeDef(this string value, string format, DateTime defaultValue)
+        public static DateTime StrToDateTimeDef(this string value, string format, DateTime defaultValue = default(DateTime))
         {
             bool conv = DateTime.TryParseExact(value,
                 format,
@@ -28,7 +28,7 @@ namespace SelleTo.TravelClick.Helpers
             return conv ? result : defaultValue;
         }
 
-        public static double StrToDoubleDef(this string value, double defaultValue)
+        public static double StrToDoubleDef(this string value, double defaultValue = 0)
         {
             if (value != null)
             {

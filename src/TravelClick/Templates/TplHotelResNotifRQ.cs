@@ -14,34 +14,28 @@ namespace SelleTo.TravelClick.Templates
     using SelleTo.TravelClick;
     
     #line 3 "..\..\TravelClick\Templates\TplOTA_HotelResNotifRQ.cshtml"
-    using SelleTo.DataTypes;
     
     #line default
     #line hidden
     #line 4 "..\..\TravelClick\Templates\TplOTA_HotelResNotifRQ.cshtml"
-    using SelleTo.Business;
     
     #line default
     #line hidden
     
     #line 5 "..\..\TravelClick\Templates\TplOTA_HotelResNotifRQ.cshtml"
-    using SelleTo.Business.Main;
     
     #line default
     #line hidden
     #line 6 "..\..\TravelClick\Templates\TplOTA_HotelResNotifRQ.cshtml"
-    using SelleTo.Tools;
     
     #line default
     #line hidden
     #line 7 "..\..\TravelClick\Templates\TplOTA_HotelResNotifRQ.cshtml"
-    using SelleTo.Business.Zalvaren;
     
     #line default
     #line hidden
     
     #line 8 "..\..\TravelClick\Templates\TplOTA_HotelResNotifRQ.cshtml"
-    using SelleTo.WebServices;
     
     #line default
     #line hidden
