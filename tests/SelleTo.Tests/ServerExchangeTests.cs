@@ -30,9 +30,9 @@ namespace SelleTo.Tests
         public void SendConvertsTheFileAndTriesAgainAfterATimeout()
         {
             using (TestWorkspace workspace = new TestWorkspace())
-            using (StandInServer server = new StandInServer(workspace.Folder, hold: 1, delay: 3))
+            using (StandInServer server = new StandInServer(workspace.Folder, hold: 1, delay: 5))
             {
-                workspace.WriteConfig(server.Url, timeout: 1, tries: 2);
+                workspace.WriteConfig(server.Url, timeout: 2, tries: 2);
                 File.Copy(TestWorkspace.Data("rates.xml"), workspace["ToSend/rates.xml"]);
 
                 string output = workspace.Run("-send", "rates.xml");
