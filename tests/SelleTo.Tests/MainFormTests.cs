@@ -1,5 +1,8 @@
 using SelleTo.TravelClick.Services;
 using SelleTo.TravelClick.Win;
+using System;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,23 +11,34 @@ namespace SelleTo.Tests
     public class MainFormTests
     {
         [Fact]
-        public void TheTestButtonShowsTheConfigurationPrintoutInTheWindow()
+        public void ThePingButtonShowsTheServersAnswerAndTheWindowStillAnswers()
         {
             using (TestWorkspace workspace = new TestWorkspace())
+            using (StandInServer server = new StandInServer(workspace.Folder))
             {
                 workspace.Enter();
-                LinkITConfig.Instance.Init();
-                using (MainForm form = new MainForm())
+                workspace.WriteConfig(server.Url);
+                File.Move(workspace["SelleTo-config.xml"], LinkITConfig.Instance.Fi.FullName);
+                string title = null, shown = null;
+                // The window runs on a thread of its own, so a click that never ends fails the test.
+                Thread window = new Thread(() =>
                 {
-                    Assert.StartsWith("SelleTo 1.0.0", form.Text);
-                    form.Show();
-                    ((Button)form.Controls.Find("-test", true)[0]).PerformClick();
+                    using (MainForm form = new MainForm())
+                    {
+                        title = form.Text;
+                        form.Show();
+                        ((Button)form.Controls.Find("-ping", true)[0]).PerformClick();
+                        ((Button)form.Controls.Find("-test", true)[0]).PerformClick();
+                        shown = form.Controls.Find("output", true)[0].Text;
+                    }
+                }) { IsBackground = true };
+                window.SetApartmentState(ApartmentState.STA);
+                window.Start();
 
-                    TextBox output = (TextBox)form.Controls.Find("output", true)[0];
-                    Assert.True(output.ReadOnly);
-                    Assert.Contains($"ToSendDir:     {workspace["ToSend"]} (n'existe pas)", output.Text);
-                    Assert.Contains("Tries:     3", output.Text);
-                }
+                Assert.True(window.Join(TimeSpan.FromSeconds(30)), "the window does not answer after ping");
+                Assert.StartsWith("SelleTo 1.0.0", title);
+                Assert.Contains("Ping OK, EchoData: RIT", shown);
+                Assert.Contains($"ToSendDir:     {workspace["ToSend"]}", shown);
             }
         }
     }

@@ -33,7 +33,7 @@ namespace SelleTo.TravelClick.Services
             XmlDocument request = NewRequest("OTA_PingRQ");
             request.DocumentElement.AppendChild(request.CreateElement("EchoData", OtaNamespace)).InnerText = echoData;
             LogHelper.LogInfoFormat(log, "Ping {0} ...", Server.Url);
-            XmlDocument answer = await PostAsync(request);
+            XmlDocument answer = await PostAsync(request).ConfigureAwait(false);
             string answerEchoData = answer.DocumentElement.SelectSingleNode("*[local-name()='EchoData']")?.InnerText;
             if (answerEchoData != echoData)
             {
@@ -48,7 +48,7 @@ namespace SelleTo.TravelClick.Services
         /// </summary>
         public async Task<XmlDocument> SendDocumentWithRetryAsync(XmlDocument doc)
         {
-            XmlDocument answer = await PostWithRetryAsync(doc);
+            XmlDocument answer = await PostWithRetryAsync(doc).ConfigureAwait(false);
             string answerPath = ResponseFile(answer.DocumentElement.LocalName);
             answer.Save(answerPath);
             LogHelper.LogInfoFormat(log, "Réponse: {0}", answerPath);
@@ -70,7 +70,7 @@ namespace SelleTo.TravelClick.Services
                     .AppendChild(request.CreateElement("ReadRequests", OtaNamespace))
                     .AppendChild(request.CreateElement("HotelReadRequest", OtaNamespace));
                 readRequest.SetAttribute("HotelCode", Server.HotelCode);
-                XmlDocument answer = await PostWithRetryAsync(request);
+                XmlDocument answer = await PostWithRetryAsync(request).ConfigureAwait(false);
                 ThrowOnErrors(answer);
                 if (answer.DocumentElement.LocalName != "OTA_HotelResNotifRQ")
                 {
@@ -118,7 +118,7 @@ namespace SelleTo.TravelClick.Services
             {
                 try
                 {
-                    return await PostAsync(doc);
+                    return await PostAsync(doc).ConfigureAwait(false);
                 }
                 catch (TcTimeoutException e) when (attempt < Server.Tries)
                 {
@@ -136,13 +136,13 @@ namespace SelleTo.TravelClick.Services
                 HttpResponseMessage response;
                 try
                 {
-                    response = await client.PostAsync(Server.Url, new StringContent(doc.OuterXml, Encoding.UTF8, "text/xml"));
+                    response = await client.PostAsync(Server.Url, new StringContent(doc.OuterXml, Encoding.UTF8, "text/xml")).ConfigureAwait(false);
                 }
                 catch (TaskCanceledException e)
                 {
                     throw new TcTimeoutException($"Pas de réponse du serveur après {Server.Timeout} s.", e);
                 }
-                string body = await response.Content.ReadAsStringAsync();
+                string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 if (!response.IsSuccessStatusCode)
                 {
                     throw new HttpRequestException($"{(int)response.StatusCode} {response.ReasonPhrase}: {body}");
