@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml;
 using System.Xml.Linq;
 using Xunit;
 
@@ -46,6 +47,11 @@ namespace SelleTo.Tests
             Assert.Equal("99.55", (string)amounts[0].Attribute("AmountAfterTax"));
             Assert.Equal("121.00", (string)amounts[1].Attribute("AmountAfterTax"));
             Assert.Equal("EUR", (string)amounts[1].Attribute("CurrencyCode"));
+
+            // A control element without InvType is discarded.
+            XmlDocument noType = new XmlDocument();
+            noType.LoadXml("<RateAmountMessage xmlns=\"http://www.opentravel.org/OTA/2003/05\"><StatusApplicationControl InvCode=\"DBL-BAR\" /><Rates><Rate /></Rates></RateAmountMessage>");
+            Assert.Empty(new MRatePlan(noType.DocumentElement).Rates);
         }
 
         [Fact]

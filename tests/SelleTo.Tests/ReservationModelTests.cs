@@ -48,6 +48,10 @@ namespace SelleTo.Tests
             Assert.Equal(new[] { "-", "-", "" }, new[] { service.Inclusive, service.Comment, service.CurrencyCode });
             Assert.Equal(0, service.Quantity);
             Assert.Equal("0.00", service.PriceFormated);
+
+            MHotelResNotifRQ bare = new MHotelResNotifRQ(Load("<OTA_HotelResNotifRQ xmlns=\"http://www.opentravel.org/OTA/2003/05\"><HotelReservations><HotelReservation><UniqueID Type=\"14\" /></HotelReservation></HotelReservations></OTA_HotelResNotifRQ>"));
+            Assert.Equal(new[] { "", "", "?" }, new[] { bare.EchoToken, bare.ResStatus, bare.HotelReservations[0].UniqueId });
+            Assert.Equal(DateTime.MinValue, bare.TimeStamp);
         }
 
         [Fact]
@@ -57,10 +61,12 @@ namespace SelleTo.Tests
                 "<HotelReservation><RoomStays><RoomStay>" +
                 "<Guarantee><GuaranteesAccepted><GuaranteeAccepted><PaymentCard CardNumber=\"G-1\" ExpireDate=\"1228\" /></GuaranteeAccepted></GuaranteesAccepted></Guarantee>" +
                 "<DepositPayments><GuaranteePayment><AcceptedPayments><AcceptedPayment><PaymentCard CardNumber=\"D-1\" /></AcceptedPayment></AcceptedPayments></GuaranteePayment></DepositPayments>" +
+                "<RoomRates><RoomRate><Rates><Rate><Base AmountAfterTax=\"110\"><Taxes Amount=\"10\" /></Base></Rate></Rates></RoomRate></RoomRates>" +
                 "<Total AmountAfterTax=\"230\"><Taxes Amount=\"30,5\" /></Total>" +
                 "</RoomStay></RoomStays></HotelReservation>").GetElementsByTagName("RoomStay")[0] as XmlElement);
 
             Assert.Equal("199.50", roomStay.TotalAmountBeforeTaxFormated);
+            Assert.Equal(10, Assert.Single(roomStay.Rates).TaxesAmount);
             Assert.Equal("G-1", roomStay.PaymentCard.CardNumber);
             Assert.Equal(new DateTime(2028, 12, 1), roomStay.PaymentCard.ExpireDate);
             Assert.Equal("D-1", roomStay.DepositPayment.PaymentCard.CardNumber);

@@ -53,12 +53,12 @@ namespace SelleTo.TravelClick.Models
             XmlNode root = doc.SelectSingleNode("x:OTA_HotelResNotifRQ", nsmgr);
             if (root != null)
             {
-                this.EchoToken = (root.Attributes["EchoToken"].Value) ?? "";
-                this.ResStatus = (root.Attributes["ResStatus"].Value) ?? "";
+                this.EchoToken = (root.Attributes["EchoToken"]?.Value) ?? "";
+                this.ResStatus = (root.Attributes["ResStatus"]?.Value) ?? "";
                 DateTime resTime;
                 // The format takes no fractional seconds and no zone suffix. A value with either
                 // fails to parse, and TimeStamp stays DateTime.MinValue.
-                if (DateTime.TryParseExact((root.Attributes["TimeStamp"].Value) ?? "", "yyyy-MM-ddTHH:mm:ss", Culture.InvariantCulture, DateTimeStyles.None, out resTime))
+                if (DateTime.TryParseExact((root.Attributes["TimeStamp"]?.Value) ?? "", "yyyy-MM-ddTHH:mm:ss", Culture.InvariantCulture, DateTimeStyles.None, out resTime))
                 {
                     this.TimeStamp = resTime;
                 }
@@ -99,7 +99,7 @@ namespace SelleTo.TravelClick.Models
             // namespace the message uses.
             nsmgr.AddNamespace("x", nodeReservation.NamespaceURI); // use the default namespace defined on the document element
             XmlNode nodeUniqueID = nodeReservation.SelectSingleNode(@"x:UniqueID", nsmgr);
-            UniqueId = nodeUniqueID != null ? nodeUniqueID.Attributes["ID"].Value : "?";
+            UniqueId = nodeUniqueID != null ? nodeUniqueID.Attributes["ID"]?.Value ?? "?" : "?";
 
             // Only the first RoomStay is read, and below it only the first ResGuest.
             XmlNode nodeRoomStay = nodeReservation.SelectSingleNode(@"x:RoomStays/x:RoomStay", nsmgr);

@@ -37,12 +37,12 @@ namespace SelleTo.TravelClick.Models
 
             XmlNode nodeStatusApplicationControl = nodeMessage.SelectSingleNode(@"x:StatusApplicationControl", nsmgr);
             // only <StatusApplicationControl InvType="Type"> is handled here, other nodes are discarded
-            if (nodeStatusApplicationControl != null && nodeStatusApplicationControl.Attributes["InvType"].Value == "Type")
+            if (nodeStatusApplicationControl != null && nodeStatusApplicationControl.Attributes["InvType"]?.Value == "Type")
             {
                 // InvCode has the form room-rate: "DBL-BAR" gives room "DBL" and plan "BAR", and
                 // any third segment is dropped. Without a hyphen, RatePlanCode stays null and
                 // Rates stays empty.
-                string roomDotRate = nodeStatusApplicationControl.Attributes["InvCode"].Value ?? "";
+                string roomDotRate = nodeStatusApplicationControl.Attributes["InvCode"]?.Value ?? "";
                 if (roomDotRate.Contains("-"))
                 {
                     string[] tab = roomDotRate.Split('-');

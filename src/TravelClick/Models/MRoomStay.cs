@@ -85,7 +85,7 @@ namespace SelleTo.TravelClick.Models
 
                     XmlNode nodeTaxes = nodeBase?.SelectSingleNode("x:Taxes", xnm);
 
-                    resaRate.TaxesAmount = (nodeTaxes != null ? nodeTaxes.Attributes["AmountAfterTax"]?.Value ?? "" : "").StrToDoubleDef(0);
+                    resaRate.TaxesAmount = (nodeTaxes != null ? nodeTaxes.Attributes["Amount"]?.Value ?? "" : "").StrToDoubleDef(0);
 
                     Rates.Add(resaRate);
                 }
