@@ -22,15 +22,15 @@ namespace SelleTo.TravelClick.Helpers
 
         public static string GenerateMessageId()
         {
-            // The {1} inserts a literal 1, e.g. "MID-1700000000-1-12345678".
+            // For example "MID-1700000000-1-12345678".
             lock (rand)
-                return $"MID-{TimeStamp.UnixTimeStampUTC()}-{1}-{rand.Next(10000000, 99999999)}";
+                return $"MID-{TimeStamp.UnixTimeStampUTC()}-1-{rand.Next(10000000, 99999999)}";
         }
 
         public static string GenerateConversationId()
         {
             lock (rand)
-                return $"CID-{TimeStamp.UnixTimeStampUTC()}-{1}-{rand.Next(10000000, 99999999)}";
+                return $"CID-{TimeStamp.UnixTimeStampUTC()}-1-{rand.Next(10000000, 99999999)}";
         }
 
         public static string GenerateEchoToken()
