@@ -41,9 +41,7 @@ namespace SelleTo.TravelClick.Models
             // gives "A".
             if (InvCode.Contains("-"))
             {
-                string[] tab = InvCode.Split('-');
-                string roomCode = tab[0];
-                InvCode = roomCode;
+                InvCode = InvCode.Split('-')[0];
             }
             DateTime startDate;
             // Start and End stay DateTime.MinValue when the attribute is missing or not in
