@@ -89,9 +89,9 @@ namespace SelleTo.TravelClick.Models
             }
 
             //// Amounts
-            XmlNodeList compteNodeBaseAmt = nodeRate.SelectNodes(@"x:BaseByGuestAmts/x:BaseByGuestAmt", nsmgr);
+            XmlNodeList nodesBaseByGuestAmt = nodeRate.SelectNodes(@"x:BaseByGuestAmts/x:BaseByGuestAmt", nsmgr);
             // Every BaseByGuestAmt is kept, in document order.
-            foreach (XmlNode nodeBaseAmt in compteNodeBaseAmt)
+            foreach (XmlNode nodeBaseAmt in nodesBaseByGuestAmt)
             {
                 this.BaseByGuestAmts.Add(new MBaseByGuestAmt(nodeBaseAmt as XmlElement));
             }
