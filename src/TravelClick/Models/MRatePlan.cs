@@ -29,7 +29,7 @@ namespace SelleTo.TravelClick.Models
             this.Rates = new List<MRate>();
         }
 
-        // Create from a <OTA_HotelRateAmountNotifRQ> node
+        // Create from a <RateAmountMessage> node
         public MRatePlan(XmlElement nodeMessage) : this()
         {
             XmlNamespaceManager nsmgr = new XmlNamespaceManager(nodeMessage.OwnerDocument.NameTable);
