@@ -117,101 +117,99 @@ namespace SelleTo.TravelClick.Models
             {
                 // ResGuest stays null when the reservation has no ResGuest element.
                 this.ResGuest = new MResGuest();
+                this.ResGuest.ResGuestRPH = (nodeResGuest.Attributes["ResGuestRPH"]?.Value ?? "?");
+
+                XmlNodeList nodeProfileInfos = nodeResGuest.SelectNodes(@"x:Profiles/x:ProfileInfo", nsmgr);
+                if (nodeProfileInfos != null)
                 {
-                    this.ResGuest.ResGuestRPH = (nodeResGuest.Attributes["ResGuestRPH"]?.Value ?? "?");
-
-                    XmlNodeList nodeProfileInfos = nodeResGuest.SelectNodes(@"x:Profiles/x:ProfileInfo", nsmgr);
-                    if (nodeProfileInfos != null)
+                    foreach (XmlNode node in nodeProfileInfos)
                     {
-                        foreach (XmlNode node in nodeProfileInfos)
+                        var profileInfo = new MProfileInfo();
+                        // Each UniqueID field falls back to "?" on its own when the node or
+                        // that attribute is absent.
+                        profileInfo.UniqueID.ID = node.SelectSingleNode(@"x:UniqueID", nsmgr)?.Attributes["ID"]?.Value ?? "?";
+                        profileInfo.UniqueID.Context = node.SelectSingleNode(@"x:UniqueID", nsmgr)?.Attributes["ID_Context"]?.Value ?? "?";
+                        profileInfo.UniqueID.Type = node.SelectSingleNode(@"x:UniqueID", nsmgr)?.Attributes["Type"]?.Value ?? "?";
+                        profileInfo.ProfileType = node.SelectSingleNode(@"x:Profile", nsmgr)?.Attributes["ProfileType"]?.Value ?? "?";
+
+                        //// Customer
+                        if (node.SelectSingleNode(@"x:Profile/x:Customer", nsmgr) != null)
                         {
-                            var profileInfo = new MProfileInfo();
-                            // Each UniqueID field falls back to "?" on its own when the node or
-                            // that attribute is absent.
-                            profileInfo.UniqueID.ID = node.SelectSingleNode(@"x:UniqueID", nsmgr)?.Attributes["ID"]?.Value ?? "?";
-                            profileInfo.UniqueID.Context = node.SelectSingleNode(@"x:UniqueID", nsmgr)?.Attributes["ID_Context"]?.Value ?? "?";
-                            profileInfo.UniqueID.Type = node.SelectSingleNode(@"x:UniqueID", nsmgr)?.Attributes["Type"]?.Value ?? "?";
-                            profileInfo.ProfileType = node.SelectSingleNode(@"x:Profile", nsmgr)?.Attributes["ProfileType"]?.Value ?? "?";
+                            // Customer and Company are each null unless their element is
+                            // present, and one profile may carry both.
+                            profileInfo.Customer = new MProfileCustomer();
+                            profileInfo.Customer.NamePrefix = node.SelectSingleNode(@"x:Profile/x:Customer/x:PersonName/x:NamePrefix", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.GivenName = node.SelectSingleNode(@"x:Profile/x:Customer/x:PersonName/x:GivenName", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.Surname = node.SelectSingleNode(@"x:Profile/x:Customer/x:PersonName/x:Surname", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.Email = node.SelectSingleNode(@"x:Profile/x:Customer/x:Email", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.CountryCode = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:CountryName", nsmgr)?.Attributes["Code"]?.Value ?? "";
+                            profileInfo.Customer.CountryName = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:CountryName", nsmgr)?.InnerText ?? "";
 
-                            //// Customer
-                            if (node.SelectSingleNode(@"x:Profile/x:Customer", nsmgr) != null)
+                            XmlNode nodeLoyalty = node.SelectSingleNode(@"x:Profile/x:Customer/x:CustLoyalty", nsmgr);
+                            // HasLoyalty records only whether CustLoyalty exists. An empty
+                            // MembershipID together with HasLoyalty true means the element was
+                            // there without that attribute.
+                            profileInfo.Customer.HasLoyalty = nodeLoyalty != null;
+                            if (nodeLoyalty != null)
                             {
-                                // Customer and Company are each null unless their element is
-                                // present, and one profile may carry both.
-                                profileInfo.Customer = new MProfileCustomer();
-                                profileInfo.Customer.NamePrefix = node.SelectSingleNode(@"x:Profile/x:Customer/x:PersonName/x:NamePrefix", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.GivenName = node.SelectSingleNode(@"x:Profile/x:Customer/x:PersonName/x:GivenName", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.Surname = node.SelectSingleNode(@"x:Profile/x:Customer/x:PersonName/x:Surname", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.Email = node.SelectSingleNode(@"x:Profile/x:Customer/x:Email", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.CountryCode = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:CountryName", nsmgr)?.Attributes["Code"]?.Value ?? "";
-                                profileInfo.Customer.CountryName = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:CountryName", nsmgr)?.InnerText ?? "";
-
-                                XmlNode nodeLoyalty = node.SelectSingleNode(@"x:Profile/x:Customer/x:CustLoyalty", nsmgr);
-                                // HasLoyalty records only whether CustLoyalty exists. An empty
-                                // MembershipID together with HasLoyalty true means the element was
-                                // there without that attribute.
-                                profileInfo.Customer.HasLoyalty = nodeLoyalty != null;
-                                if (nodeLoyalty != null)
-                                {
-                                    profileInfo.Customer.LoyaltyMembershipID = nodeLoyalty.Attributes["MembershipID"]?.Value ?? "";
-                                    profileInfo.Customer.LoyaltyProgramID = nodeLoyalty.Attributes["ProgramID"]?.Value ?? "";
-                                }
-
-                                // Adress
-                                profileInfo.Customer.AddressLine = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:AddressLine", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.CityName = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:CityName", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.PostalCode = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:PostalCode", nsmgr)?.InnerText ?? "";
-                                profileInfo.Customer.StateCode = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:StateProv", nsmgr)?.Attributes["StateCode"]?.Value ?? "";
-                                profileInfo.Customer.StateProv = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:StateProv", nsmgr)?.InnerText ?? "";
-
-                                // Telephone
-                                XmlNodeList telephones = node.SelectNodes(@"x:Profile/x:Customer/x:Telephone", nsmgr);
-                                // Customer phones come from Telephone elements, while company
-                                // phones come from TelephoneInfo elements. Both read the same
-                                // attribute names, and a missing one gives "".
-                                if (telephones != null)
-                                {
-                                    foreach (XmlNode telNode in telephones)
-                                    {
-                                        var tel = new MTelephoneInfo();
-                                        tel.PhoneLocationType = telNode.Attributes["PhoneLocationType"]?.Value ?? "";
-                                        tel.PhoneTechType = telNode.Attributes["PhoneTechType"]?.Value ?? "";
-                                        tel.PhoneNumber = telNode.Attributes["PhoneNumber"]?.Value ?? "";
-                                        tel.FormattedInd = telNode.Attributes["FormattedInd"]?.Value ?? "";
-                                        profileInfo.Customer.TelephoneInfos.Add(tel);
-                                    }
-                                }
+                                profileInfo.Customer.LoyaltyMembershipID = nodeLoyalty.Attributes["MembershipID"]?.Value ?? "";
+                                profileInfo.Customer.LoyaltyProgramID = nodeLoyalty.Attributes["ProgramID"]?.Value ?? "";
                             }
 
-                            //// Company
-                            if (node.SelectSingleNode(@"x:Profile/x:CompanyInfo", nsmgr) != null)
-                            {
-                                profileInfo.Company = new MProfileCompany();
-                                profileInfo.Company.CompanyName = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:CompanyName", nsmgr)?.InnerText ?? "";
-                                profileInfo.Company.AddressLine = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:AddressLine", nsmgr)?.InnerText ?? "";
-                                profileInfo.Company.CityName = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:CityName", nsmgr)?.InnerText ?? "";
-                                profileInfo.Company.CountryName = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:CountryName", nsmgr)?.InnerText ?? "";
-                                profileInfo.Company.StateProv = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:StateProv", nsmgr)?.InnerText ?? "";
+                            // Adress
+                            profileInfo.Customer.AddressLine = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:AddressLine", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.CityName = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:CityName", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.PostalCode = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:PostalCode", nsmgr)?.InnerText ?? "";
+                            profileInfo.Customer.StateCode = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:StateProv", nsmgr)?.Attributes["StateCode"]?.Value ?? "";
+                            profileInfo.Customer.StateProv = node.SelectSingleNode(@"x:Profile/x:Customer/x:Address/x:StateProv", nsmgr)?.InnerText ?? "";
 
-                                // Telephone
-                                XmlNodeList telephones = node.SelectNodes(@"x:Profile/x:CompanyInfo/x:TelephoneInfo", nsmgr);
-                                // Company phones are read from TelephoneInfo, not Telephone.
-                                if (telephones != null)
+                            // Telephone
+                            XmlNodeList telephones = node.SelectNodes(@"x:Profile/x:Customer/x:Telephone", nsmgr);
+                            // Customer phones come from Telephone elements, while company
+                            // phones come from TelephoneInfo elements. Both read the same
+                            // attribute names, and a missing one gives "".
+                            if (telephones != null)
+                            {
+                                foreach (XmlNode telNode in telephones)
                                 {
-                                    foreach (XmlNode telNode in telephones)
-                                    {
-                                        var tel = new MTelephoneInfo();
-                                        tel.PhoneLocationType = telNode.Attributes["PhoneLocationType"]?.Value ?? "";
-                                        tel.PhoneTechType = telNode.Attributes["PhoneTechType"]?.Value ?? "";
-                                        tel.PhoneNumber = telNode.Attributes["PhoneNumber"]?.Value ?? "";
-                                        tel.FormattedInd = telNode.Attributes["FormattedInd"]?.Value ?? "";
-                                        profileInfo.Company.TelephoneInfos.Add(tel);
-                                    }
+                                    var tel = new MTelephoneInfo();
+                                    tel.PhoneLocationType = telNode.Attributes["PhoneLocationType"]?.Value ?? "";
+                                    tel.PhoneTechType = telNode.Attributes["PhoneTechType"]?.Value ?? "";
+                                    tel.PhoneNumber = telNode.Attributes["PhoneNumber"]?.Value ?? "";
+                                    tel.FormattedInd = telNode.Attributes["FormattedInd"]?.Value ?? "";
+                                    profileInfo.Customer.TelephoneInfos.Add(tel);
                                 }
                             }
-                            // Profiles keep the document order of the ProfileInfo elements.
-                            this.ResGuest.Profiles.Add(profileInfo);
                         }
+
+                        //// Company
+                        if (node.SelectSingleNode(@"x:Profile/x:CompanyInfo", nsmgr) != null)
+                        {
+                            profileInfo.Company = new MProfileCompany();
+                            profileInfo.Company.CompanyName = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:CompanyName", nsmgr)?.InnerText ?? "";
+                            profileInfo.Company.AddressLine = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:AddressLine", nsmgr)?.InnerText ?? "";
+                            profileInfo.Company.CityName = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:CityName", nsmgr)?.InnerText ?? "";
+                            profileInfo.Company.CountryName = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:CountryName", nsmgr)?.InnerText ?? "";
+                            profileInfo.Company.StateProv = node.SelectSingleNode(@"x:Profile/x:CompanyInfo/x:AddressInfo/x:StateProv", nsmgr)?.InnerText ?? "";
+
+                            // Telephone
+                            XmlNodeList telephones = node.SelectNodes(@"x:Profile/x:CompanyInfo/x:TelephoneInfo", nsmgr);
+                            // Company phones are read from TelephoneInfo, not Telephone.
+                            if (telephones != null)
+                            {
+                                foreach (XmlNode telNode in telephones)
+                                {
+                                    var tel = new MTelephoneInfo();
+                                    tel.PhoneLocationType = telNode.Attributes["PhoneLocationType"]?.Value ?? "";
+                                    tel.PhoneTechType = telNode.Attributes["PhoneTechType"]?.Value ?? "";
+                                    tel.PhoneNumber = telNode.Attributes["PhoneNumber"]?.Value ?? "";
+                                    tel.FormattedInd = telNode.Attributes["FormattedInd"]?.Value ?? "";
+                                    profileInfo.Company.TelephoneInfos.Add(tel);
+                                }
+                            }
+                        }
+                        // Profiles keep the document order of the ProfileInfo elements.
+                        this.ResGuest.Profiles.Add(profileInfo);
                     }
                 }
             }
