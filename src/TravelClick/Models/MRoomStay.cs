@@ -145,12 +145,12 @@ namespace SelleTo.TravelClick.Models
             {
                 foreach (XmlNode nodeSpecialRequest in nodeSpecialRequests)
                 {
-                    MSpecialRequests SpecialRequest = new MSpecialRequests();
+                    MSpecialRequests specialRequest = new MSpecialRequests();
 
-                    SpecialRequest.Code = nodeSpecialRequest.Attributes["RequestCode"]?.Value ?? "";
-                    SpecialRequest.Text = nodeSpecialRequest.SelectSingleNode("x:Text", xnm)?.InnerText ?? "";
+                    specialRequest.Code = nodeSpecialRequest.Attributes["RequestCode"]?.Value ?? "";
+                    specialRequest.Text = nodeSpecialRequest.SelectSingleNode("x:Text", xnm)?.InnerText ?? "";
 
-                    SpecialRequests.Add(SpecialRequest);
+                    SpecialRequests.Add(specialRequest);
                 }
             }
 
