@@ -83,8 +83,8 @@ namespace SelleTo
             // The log config name comes from the process name and is looked up in the current
             // directory, not the executable's folder. For a process named "SelleTo" it
             // is "SelleTo-log.xml".
-            string logConfigFullName = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().ProcessName);
-            string logConfigFilename = $"{logConfigFullName}-log.xml";
+            string processName = Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().ProcessName);
+            string logConfigFilename = $"{processName}-log.xml";
             FileInfo logConfigFileInfo = new FileInfo(Path.Combine(Directory.GetCurrentDirectory(), logConfigFilename));
             if(!logConfigFileInfo.Exists)
             {
